@@ -15,11 +15,7 @@ public class GameHome : MonoBehaviour {
     public GameObject ads_prefab;
     public GameObject initializestore;
 
-	/// <summary>
-	/// The score is read once, when this field is initialized, so the share message does not
-	/// reflect score changes made afterwards.
-	/// </summary>
-	string message = "I have got " + StringValues.Score + " Points. Let's see if you could beat mine. "; 
+	string message;
 	/// <summary>
 	/// Static, so the ads prefab is created only on the first home visit in each app run.
 	/// </summary>
@@ -124,6 +120,7 @@ public class GameHome : MonoBehaviour {
 	}
 
 	public void GetMoreHint(){
+		hintsPanel.SetActive (true);
 	}
 	
 	public void Settings(){
@@ -358,6 +355,7 @@ public class GameHome : MonoBehaviour {
 
             isconnected = false;
             Debug.LogWarning("F");
+            StartCoroutine(warning1());
         }
     }
     // Coroutine to open the Amazon application in the android platform.
@@ -502,6 +500,7 @@ public class GameHome : MonoBehaviour {
 		// The message string have been given in the details message for posting on the twitter
 		string twitterUrl = "https://play.google.com/store/apps/details?id=" + Application.bundleIdentifier;
 		print("called");
+		message = "I have got " + StringValues.Score + " Points. Let's see if you could beat mine. ";
 		try{
 			// The image is written to a timestamped file in persistent data, and the share intent
 			// refers to it with a file URI.

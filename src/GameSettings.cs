@@ -98,6 +98,7 @@ public class GameSettings : MonoBehaviour {
     //To store the player progress 
     public void SynchronizeProgress()
     {
+        StringValues.SaveData();
     }
         
 	// function to rate the application in the app store

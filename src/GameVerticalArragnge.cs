@@ -103,6 +103,11 @@ public class GameVerticalArragnge : MonoBehaviour
         Debug.LogWarning(StringValues.arrangement);
     }
 
+    void Start()
+    {
+        AddHorizentleOB();
+    }
+
     /// <summary>
     /// Creates ceil(sqrt(length)) rows of the same number of cells each, so the arrangement must
     /// already have a square length or Substring in CreateBlocks reads past its end.

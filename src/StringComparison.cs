@@ -216,6 +216,13 @@ public class StringComparison : MonoBehaviour {
 		ButtonsGropPanel.GetComponent<Animator>().SetInteger("State",1);
 		// Playing the animation to show the score of the completion panel.
 		HeaderPanel.GetComponent<Animator>().SetInteger("State",1);
+
+		// The highest unlocked level unlocks the next one and earns the pack's points per level.
+		if (StringValues.CurrentLevel == StringValues.LevelUnlocked - 1) {
+			StringValues.LevelUnlocked++;
+			StringValues.Score += LevelPackSelectScript.AddPoint;
+			StringValues.SaveData ();
+		}
 			
 		//additing score to the game center
 		GameCenter.uploadDataToGameCenter (StringValues.Score);
@@ -303,8 +310,10 @@ public class StringComparison : MonoBehaviour {
 	}
 	public void GoToStore()
 	{
+		storecanvas.SetActive (true);
 	}
 
 	public void CloseHintPanel(){
+		HintPanel.SetActive (false);
 	}
 }
