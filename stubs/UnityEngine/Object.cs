@@ -28,7 +28,10 @@ namespace UnityEngine
 			GameObject copy = Copy ((GameObject)original, parts);
 			copy.name = original.name + "(Clone)";
 			foreach (KeyValuePair<object, object> part in parts) {
-				for (Type type = part.Key.GetType (); part.Key is Component && type != typeof(Component); type = type.BaseType) {
+				if (!(part.Key is Component)) {
+					continue;
+				}
+				for (Type type = part.Key.GetType (); type != typeof(Component); type = type.BaseType) {
 					foreach (FieldInfo field in type.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 						if (field.IsPublic || field.IsDefined (typeof(SerializeField), false)) {
 							field.SetValue (part.Value, Remap (field.GetValue (part.Key), parts));

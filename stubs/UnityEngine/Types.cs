@@ -8,7 +8,6 @@ namespace UnityEngine
 	public struct Vector2
 	{
 		public float x;
-		public float y;
 	}
 
 	public struct Vector3
