@@ -39,6 +39,9 @@ static class Game
 			Array array = field.Value as Array;
 			field.Key.SetValue (null, array != null ? array.Clone () : field.Value is ICollection ? Activator.CreateInstance (field.Value.GetType ()) : field.Value);
 		}
+		if (data == null && Data != null && Directory.Exists (Data)) {
+			Directory.Delete (Data, true);
+		}
 		Data = data ?? Path.Combine (Path.GetTempPath (), "wordpuzzle-" + Guid.NewGuid ());
 		Directory.CreateDirectory (Data);
 		if (prefs.Length > 0) {
