@@ -27,7 +27,7 @@ public static class Program
 	{
 		Application.productName = "Word Puzzle";
 		Application.bundleIdentifier = "com.example.wordpuzzle";
-		Application.persistentDataPath = dataPath;
+		Application.persistentDataPath = Directory.CreateDirectory (dataPath).FullName;
 		Application.streamingAssetsPath = Path.Combine (AppContext.BaseDirectory, "StreamingAssets");
 		Engine.levels = new string[] { "HomeScene", "Settings", "LevelPackSelect", "SubLevelPack", "GameScene", "PurchaseStore" };
 		Engine.build = Scenes.Build;

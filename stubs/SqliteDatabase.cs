@@ -14,7 +14,6 @@ public class SqliteDatabase
 	{
 		path = Path.Combine (Application.persistentDataPath, dbName);
 		if (!File.Exists (path)) {
-			Directory.CreateDirectory (Application.persistentDataPath);
 			File.Copy (Path.Combine (Application.streamingAssetsPath, dbName), path);
 		}
 	}

@@ -43,8 +43,8 @@ static class Game
 			Directory.Delete (Data, true);
 		}
 		Data = data ?? Path.Combine (Path.GetTempPath (), "wordpuzzle-" + Guid.NewGuid ());
-		Directory.CreateDirectory (Data);
 		if (prefs.Length > 0) {
+			Directory.CreateDirectory (Data);
 			File.WriteAllLines (Path.Combine (Data, "PlayerPrefs.txt"), prefs);
 		}
 		return Log (() => Program.Start (Data));

@@ -89,7 +89,6 @@ namespace UnityEngine
 
 		public static void Save ()
 		{
-			Directory.CreateDirectory (Application.persistentDataPath);
 			File.WriteAllLines (FilePath, Values ().Select (pair => pair.Key + "=" + pair.Value));
 		}
 	}
