@@ -44,10 +44,8 @@ public static class Scenes
 		GameHome home = Make ("GameHome", canvas).AddComponent<GameHome> ();
 		home.googleAnalytics = Analytics ();
 		home.Score = Label ("Score", canvas, string.Empty);
-		home.hintsPanel = Make ("hintsPanel", canvas);
-		home.hintsPanel.AddComponent<StoreButtonsClick> ().removeadspannel = Make ("removeadspannel", home.hintsPanel);
-		home.hintsPanel.GetComponent<StoreButtonsClick> ().removeadspannel.SetActive (false);
-		home.hintsPanel.SetActive (false);
+		home.hintsPanel = Make ("hintsPanel", canvas, false);
+		home.hintsPanel.AddComponent<StoreButtonsClick> ().removeadspannel = Make ("removeadspannel", home.hintsPanel, false);
 		home.ads_prefab = Prefab ("ads_prefab");
 		home.ads_prefab.AddComponent<AdBanner> ();
 		home.initializestore = Prefab ("initializestore");
@@ -122,9 +120,8 @@ public static class Scenes
 		game.AnsGridParrent = answers;
 		game.googleAnalytics = Analytics ();
 		game.HintRemainText = Label ("HintRemainText", canvas, string.Empty);
-		GameObject store = Make ("storecanvas", canvas);
+		GameObject store = Make ("storecanvas", canvas, false);
 		store.AddComponent<StoreButtonsClick> ().HintText = game.HintRemainText;
-		store.SetActive (false);
 		Set (game, "storecanvas", store);
 		game.SwapeSound = new AudioClip[] { new AudioClip { name = "Swape1" }, new AudioClip { name = "Swape2" } };
 		game.WinSound = new AudioClip[] { new AudioClip { name = "Win" } };
@@ -147,15 +144,20 @@ public static class Scenes
 		Set (store, "RateUsCanvas", Group ("RateUs", canvas, 1));
 		store.texture = new Texture2D (64, 64) { name = "ShareImage" };
 		GameObject buttons = Make ("StoreButtonsClick", canvas);
-		buttons.AddComponent<StoreButtonsClick> ().removeadspannel = Make ("removeadspannel", buttons);
-		buttons.GetComponent<StoreButtonsClick> ().removeadspannel.SetActive (false);
+		buttons.AddComponent<StoreButtonsClick> ().removeadspannel = Make ("removeadspannel", buttons, false);
 	}
 
-	static GameObject Make (string name, GameObject parent)
+	/// <summary>
+	/// An object of the scene, active unless the scene starts with it inactive.
+	/// </summary>
+	static GameObject Make (string name, GameObject parent, bool active = true)
 	{
 		GameObject made = new GameObject (name);
 		if (parent) {
 			made.transform.SetParent (parent.transform);
+		}
+		if (!active) {
+			made.SetActive (false);
 		}
 		return made;
 	}

@@ -86,12 +86,7 @@ public class JobTests
 		Assert.Equal (23, Game.Count (log, "Point \""));
 		Assert.Contains ("Title \"FISH\"\n        SIZE \"Size 2x2\"\n        Point \"80\"", log);
 		Assert.Equal ("LevelPack23", GameObject.Find ("23").GetComponentsInChildren<UnityEngine.UI.Image> () [1].sprite.name);
-		Assert.False (Game.Fad ("1").enabled);
-		Assert.True (Game.Fad ("2").enabled);
-		Game.Run ("click 2");
-		Assert.Equal ("LevelPackSelect", Application.loadedLevelName);
-		Game.Run ("click 1");
-		Assert.Equal ("SubLevelPack", Application.loadedLevelName);
+		OnlyTheFirstOpens ("LevelPackSelect", "SubLevelPack");
 		Game.Run ("call LvPackGridArrangement.GoBack", "call LevelPackSelectScript.BackScene");
 		Assert.Equal ("HomeScene", Application.loadedLevelName);
 	}
@@ -104,14 +99,22 @@ public class JobTests
 		Assert.Contains ("LvPackTitle \"Fish\"", log);
 		Assert.Equal (20, Game.Count (log, "Title \"Level "));
 		Assert.Equal ("LevelPack1", GameObject.Find ("20").GetComponentsInChildren<UnityEngine.UI.Image> () [1].sprite.name);
+		OnlyTheFirstOpens ("SubLevelPack", "GameScene");
+		Game.Run ("key Escape", "key Escape");
+		Assert.Equal ("LevelPackSelect", Application.loadedLevelName);
+	}
+
+	/// <summary>
+	/// Button 1 is unlocked and opens the next scene; button 2 is faded and does nothing.
+	/// </summary>
+	static void OnlyTheFirstOpens (string scene, string opened)
+	{
 		Assert.False (Game.Fad ("1").enabled);
 		Assert.True (Game.Fad ("2").enabled);
 		Game.Run ("click 2");
-		Assert.Equal ("SubLevelPack", Application.loadedLevelName);
+		Assert.Equal (scene, Application.loadedLevelName);
 		Game.Run ("click 1");
-		Assert.Equal ("GameScene", Application.loadedLevelName);
-		Game.Run ("key Escape", "key Escape");
-		Assert.Equal ("LevelPackSelect", Application.loadedLevelName);
+		Assert.Equal (opened, Application.loadedLevelName);
 	}
 
 	[Fact]
