@@ -4,6 +4,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -42,7 +43,7 @@ public static class Program
 		try {
 			switch (words.Length == 0 ? string.Empty : words [0]) {
 			case "call":
-				Call (words [1].Split ('.'), words.Length > 2 ? new object[] { int.Parse (words [2]) } : null);
+				Call (words [1].Split ('.'), words);
 				break;
 			case "click":
 				GameObject.Find (words [1]).GetComponent<Button> ().onClick.Invoke ();
@@ -88,17 +89,25 @@ public static class Program
 	}
 
 	/// <summary>
-	/// A scene button: the public method on the first active object holding the script.
+	/// A scene button: the public method on the first active object holding the script; a class that
+	/// is not a component is created new, as its callers create it. The words after the method are its
+	/// arguments, each converted to its parameter's type.
 	/// </summary>
-	static void Call (string[] method, object[] args)
+	static void Call (string[] method, string[] words)
 	{
 		Type type = typeof(StringValues).Assembly.GetType (method [0]);
-		UnityEngine.Object script = type == null ? null : UnityEngine.Object.FindObjectOfType (type);
+		object script = type == null ? null : typeof(Component).IsAssignableFrom (type) ? UnityEngine.Object.FindObjectOfType (type) : Activator.CreateInstance (type);
 		if (script == null) {
 			Debug.LogError ("no active object holds " + method [0]);
-		} else {
-			type.GetMethod (method [1]).Invoke (script, args);
+			return;
 		}
+		MethodInfo called = type.GetMethod (method [1]);
+		ParameterInfo[] parameters = called.GetParameters ();
+		object[] args = new object[parameters.Length];
+		for (int i = 0; i < args.Length; i++) {
+			args [i] = Convert.ChangeType (words [i + 2], parameters [i].ParameterType, CultureInfo.InvariantCulture);
+		}
+		called.Invoke (script, args);
 	}
 
 	/// <summary>
@@ -123,7 +132,7 @@ public static class Program
 	}
 
 	/// <summary>
-	/// Each active object holding a Text, CanvasGroup or Image, indented by its depth.
+	/// Each active object holding a Text, CanvasGroup, Image or Animator, indented by its depth.
 	/// </summary>
 	static void Show (GameObject gameObject, int depth)
 	{
@@ -134,6 +143,7 @@ public static class Program
 		Text text = gameObject.GetComponent<Text> ();
 		CanvasGroup group = gameObject.GetComponent<CanvasGroup> ();
 		Image image = gameObject.GetComponent<Image> ();
+		Animator animator = gameObject.GetComponent<Animator> ();
 		if (text) {
 			line += " \"" + text.text + "\"";
 		}
@@ -142,6 +152,9 @@ public static class Program
 		}
 		if (image) {
 			line += image.enabled ? " image shown" : " image hidden";
+		}
+		if (animator) {
+			line += " state " + animator.GetInteger ("State");
 		}
 		if (line.Length > 0) {
 			Console.WriteLine (new string (' ', 2 * depth) + gameObject.name + line);

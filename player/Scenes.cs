@@ -44,8 +44,8 @@ public static class Scenes
 		GameHome home = Make ("GameHome", canvas).AddComponent<GameHome> ();
 		home.googleAnalytics = Analytics ();
 		home.Score = Label ("Score", canvas, string.Empty);
-		home.hintsPanel = Make ("hintsPanel", canvas, false);
-		home.hintsPanel.AddComponent<StoreButtonsClick> ().removeadspannel = Make ("removeadspannel", home.hintsPanel, false);
+		home.hintsPanel = Panel ("hintsPanel", canvas, false);
+		home.hintsPanel.AddComponent<StoreButtonsClick> ().removeadspannel = Panel ("removeadspannel", home.hintsPanel, false);
 		home.ads_prefab = Prefab ("ads_prefab");
 		home.ads_prefab.AddComponent<AdBanner> ();
 		home.initializestore = Prefab ("initializestore");
@@ -66,8 +66,8 @@ public static class Scenes
 		settings.SoundBtnImage = Make ("SoundButton", canvas).AddComponent<Image> ();
 		Set (settings, "Sound_Button_Text", Label ("SoundText", settings.SoundBtnImage.gameObject, "Sound On"));
 		settings.SoundSprite = new Sprite[] { new Sprite { name = "SoundOn" }, new Sprite { name = "SoundOff" } };
-		Make ("HowToPlayPanel", canvas);
-		GameObject languages = Make ("LanguagePanelMain", canvas);
+		Panel ("HowToPlayPanel", canvas);
+		GameObject languages = Panel ("LanguagePanelMain", canvas);
 		string[] names = { "Deutsch", "English", "Espanol", "Français", "Italiano", "Norsk", "Português", "Türk", "русский" };
 		settings.LanguageSelectColor = names.Select (language => Label (language, languages, language)).ToArray ();
 		Label ("LanguageSelected", canvas, string.Empty);
@@ -120,18 +120,18 @@ public static class Scenes
 		game.AnsGridParrent = answers;
 		game.googleAnalytics = Analytics ();
 		game.HintRemainText = Label ("HintRemainText", canvas, string.Empty);
-		GameObject store = Make ("storecanvas", canvas, false);
+		GameObject store = Panel ("storecanvas", canvas, false);
 		store.AddComponent<StoreButtonsClick> ().HintText = game.HintRemainText;
 		Set (game, "storecanvas", store);
 		game.SwapeSound = new AudioClip[] { new AudioClip { name = "Swape1" }, new AudioClip { name = "Swape2" } };
 		game.WinSound = new AudioClip[] { new AudioClip { name = "Win" } };
 		game.WordOkSound = new AudioClip { name = "WordOk" };
 		game.WrongSound = new AudioClip { name = "Wrong" };
-		game.HeaderPanel = Make ("HeaderPanel", canvas);
+		game.HeaderPanel = Panel ("HeaderPanel", canvas);
 		game.HeaderPanel.AddComponent<Animator> ();
-		game.ButtonsGropPanel = Make ("ButtonsGropPanel", canvas);
+		game.ButtonsGropPanel = Panel ("ButtonsGropPanel", canvas);
 		game.ButtonsGropPanel.AddComponent<Animator> ();
-		game.HintPanel = Make ("HintPanel", canvas);
+		game.HintPanel = Panel ("HintPanel", canvas);
 		canvas.AddComponent<UIArrangeByAds> ().anim = canvas.AddComponent<Animator> ();
 	}
 
@@ -144,7 +144,7 @@ public static class Scenes
 		Set (store, "RateUsCanvas", Group ("RateUs", canvas, 1));
 		store.texture = new Texture2D (64, 64) { name = "ShareImage" };
 		GameObject buttons = Make ("StoreButtonsClick", canvas);
-		buttons.AddComponent<StoreButtonsClick> ().removeadspannel = Make ("removeadspannel", buttons, false);
+		buttons.AddComponent<StoreButtonsClick> ().removeadspannel = Panel ("removeadspannel", buttons, false);
 	}
 
 	/// <summary>
@@ -160,6 +160,16 @@ public static class Scenes
 			made.SetActive (false);
 		}
 		return made;
+	}
+
+	/// <summary>
+	/// A panel that the scripts open and close: it has an Image, as in Unity.
+	/// </summary>
+	static GameObject Panel (string name, GameObject parent, bool active = true)
+	{
+		GameObject panel = Make (name, parent, active);
+		panel.AddComponent<Image> ();
+		return panel;
 	}
 
 	/// <summary>

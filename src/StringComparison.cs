@@ -216,6 +216,7 @@ public class StringComparison : MonoBehaviour {
 		ButtonsGropPanel.GetComponent<Animator>().SetInteger("State",1);
 		// Playing the animation to show the score of the completion panel.
 		HeaderPanel.GetComponent<Animator>().SetInteger("State",1);
+		playSound.PlayWinSound (WinSound [Random.Range (0, WinSound.Length)],transform.position);	// the sound of the completed level
 
 		// The highest unlocked level unlocks the next one and earns the pack's points per level.
 		if (StringValues.CurrentLevel == StringValues.LevelUnlocked - 1) {

@@ -102,11 +102,6 @@ static class Game
 		return GameObject.Find (button).GetComponentsInChildren<Image> ().Last ();
 	}
 
-	public static int Animator (string name)
-	{
-		return GameObject.Find (name).GetComponent<Animator> ().GetInteger ("State");
-	}
-
 	/// <summary>
 	/// Replaces a row of the level data in the run's data folder.
 	/// </summary>

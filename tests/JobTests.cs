@@ -159,12 +159,13 @@ public class JobTests
 	{
 		Game.Start ();
 		Game.Play (1);
-		string log = Game.Run ("swipe 0,0 0,1", "swipe 1,0 1,1", "wait 0.5");
-		Assert.Equal (1, Game.Animator ("ButtonsGropPanel"));
-		Assert.Equal (1, Game.Animator ("HeaderPanel"));
+		string log = Game.Run ("swipe 0,0 0,1", "swipe 1,0 1,1", "wait 0.5", "screen");
+		Assert.Contains ("ButtonsGropPanel image shown state 1", log);
+		Assert.Contains ("HeaderPanel image shown state 1", log);
 		Assert.Contains ("Score=4", Game.Prefs ());
 		Assert.Contains ("LevelUnlocked=2", Game.Prefs ());
 		Assert.Contains ("ReportScore WordsScore 4", log);
+		Assert.Equal (1, Game.Count (log, "PlayClipAtPoint Win"));
 		log = Game.Run ("call GameVerticalArragnge.LoadNextLevel", "call FooterAnsGrid.RestartCurrentLevel", "screen");
 		Assert.Contains ("LevelPackName \"Fish - 2\"", log);
 		Game.Run ("call GameCanvas.GoBack");
@@ -219,7 +220,7 @@ public class JobTests
 	{
 		string log = Game.Start (null, "LevelUnlocked=20");
 		Assert.Contains ("Ads CreateBannerView " + StringValues.AndroidBannerId, log);
-		Assert.Equal (1, Game.Animator ("Canvas"));
+		Assert.Contains ("Canvas state 1", Game.Run ("screen"));
 		Game.Play (20);
 		log = Game.Run ("swipe 0,0 1,0", "swipe 0,1 1,1", "wait 0.5", "call GameVerticalArragnge.LoadNextLevel");
 		Assert.Contains ("Ads ShowInterstitial " + StringValues.AndroidInterId, log);
@@ -230,7 +231,7 @@ public class JobTests
 	public void AuthoringStoresAWordWithItsQuote ()
 	{
 		Game.Start ();
-		Assert.Contains ("Row Inseted  7", Game.Log (() => new SqliteManager ().SetSqliteString (7, "DON'T", "DONT")));
+		Assert.Contains ("Row Inseted  7", Game.Run ("call SqliteManager.SetSqliteString 7 DON'T DONT"));
 		DataRow row = new SqliteDatabase ("WORDACADEMY.sqlite").ExecuteQuery ("SELECT * FROM WORDTABLE").Rows.Single ();
 		Assert.Equal (7L, row ["ID"]);
 		Assert.Equal ("DON'T", row ["WORD"]);

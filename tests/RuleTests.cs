@@ -191,8 +191,8 @@ public class RuleTests
 	{
 		string log = Game.Start (null, "RemoveAds=1");
 		AdBanner.needInter = true;
-		log += Game.Run ("wait 0.1");
+		log += Game.Run ("wait 0.1", "screen");
 		Assert.DoesNotContain ("Ads ", log);
-		Assert.Equal (0, Game.Animator ("Canvas"));
+		Assert.Contains ("Canvas state 0", log);
 	}
 }
