@@ -103,13 +103,12 @@ static class Game
 	}
 
 	/// <summary>
-	/// Replaces a row of the level data in the run's data folder.
+	/// Replaces a row of the level data in the run's data folder, where SqliteDatabase copies it first.
 	/// </summary>
 	public static void Level (int id, string answer, string arrangement)
 	{
-		string path = Path.Combine (Data, "WordBlocks.sqlite");
-		File.Copy (Path.Combine (Application.streamingAssetsPath, "WordBlocks.sqlite"), path);
-		using (SqliteConnection connection = new SqliteConnection ("Data Source=" + path + ";Pooling=False")) {
+		new SqliteDatabase ("WordBlocks.sqlite");
+		using (SqliteConnection connection = new SqliteConnection ("Data Source=" + Path.Combine (Data, "WordBlocks.sqlite") + ";Pooling=False")) {
 			connection.Open ();
 			SqliteCommand command = connection.CreateCommand ();
 			command.CommandText = "UPDATE WordCubes SET answer = $answer, arrangement = $arrangement WHERE ID = $id";
