@@ -55,6 +55,8 @@ public class GameHome : MonoBehaviour {
 
 	void LateUpdate(){
 
+        TotalHintRemain.text = StringValues.TotalHintRemain + string.Empty;
+
         // Faded buttons mark rewards that were already claimed; the flags are read every frame, so
         // changes made from coroutines show up right away.
         if (StringValues.FBShareDone == 0)
@@ -362,6 +364,7 @@ public class GameHome : MonoBehaviour {
     IEnumerator OpenAmazonePage()
     {
 
+        leftApp = false;
         Application.OpenURL(amazon + Application.bundleIdentifier);    // Opening the amazon access network URL
         yield return new WaitForSeconds(0.5f);                                  // waiting to finish the task
 
@@ -392,6 +395,7 @@ public class GameHome : MonoBehaviour {
     IEnumerator OpenRateUsPage()
     {
 
+        leftApp = false;
         Application.OpenURL("market://details?id=" + Application.bundleIdentifier);
         yield return new WaitForSeconds(0.5f);
 
@@ -427,6 +431,7 @@ public class GameHome : MonoBehaviour {
     IEnumerator OpenFacebookPage()
     {
 
+        leftApp = false;
         Application.OpenURL(StringValues.fb);                                  // Opening the fb page of the app
         yield return new WaitForSeconds(0.5f);                                    // waiting to finish the task
 
@@ -519,7 +524,7 @@ public class GameHome : MonoBehaviour {
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"),"SUBJECT");
 			// This second setType overrides the earlier "text/plain" one, so the intent is sent
 			// with the image type.
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+			intentObject.Call<AndroidJavaObject>("setType", "image/png");
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 			currentActivity.Call("startActivity", intentObject);

@@ -25,6 +25,7 @@ public class GameSettings : MonoBehaviour {
 		
 		//Assigning the variable values such as color, language etc.
 		changeLanguageTextColor (StringValues.Language);
+		LanguageSelected = StringValues.Language;
 		HowToPlayPanel = GameObject.Find ("HowToPlayPanel");
 		SelectLanguagePanel = GameObject.Find ("LanguagePanelMain");
 		LanguageSelected_Text = GameObject.Find ("LanguageSelected").GetComponent<Text>();
@@ -45,10 +46,12 @@ public class GameSettings : MonoBehaviour {
 		if(StringValues.SoundEnable){
 
 			SoundBtnImage.sprite = SoundSprite[0];
+			Sound_Button_Text.text = "Sound On";
 
 		}else {
 
 			SoundBtnImage.sprite = SoundSprite[1];
+			Sound_Button_Text.text = "Sound Off";
 
 		}
 

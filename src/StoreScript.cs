@@ -19,7 +19,7 @@ public class StoreScript : MonoBehaviour {
 
 	/// <summary>
 	/// A field initializer runs when the component is created, before Awake calls LoadData, so
-	/// Score is whatever StringValues held at that moment.
+	/// ShareImage builds it again with the score of the moment.
 	/// </summary>
 	private string message= "I have got "+StringValues.Score+" Points. Let's see if you could beat mine. ";
 	private int fb_clicked;
@@ -86,6 +86,7 @@ public class StoreScript : MonoBehaviour {
 	public void ShareImage(Texture2D texture) { 
 		string shareURL = "http://www.amazon.com/gp/mas/dl/android?p=" + Application.bundleIdentifier;
 		print("Share Method called");
+		message = "I have got "+StringValues.Score+" Points. Let's see if you could beat mine. ";
 		try {
 			byte[] bytes = texture.EncodeToPNG();
 			// The file name has one-second resolution, so two shares within the same second write
@@ -104,7 +105,7 @@ public class StoreScript : MonoBehaviour {
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + this.message + "\n" + shareURL);
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT"); 
 			// setType replaces the type set earlier, so the intent is sent with this last value.
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg"); 
+			intentObject.Call<AndroidJavaObject>("setType", "image/png"); 
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity"); 
 			currentActivity.Call("startActivity", intentObject); 

@@ -139,8 +139,8 @@ public class StringComparison : MonoBehaviour {
 			s = s.Replace (" ", string.Empty);
 			print ("answers1 b" + s + "b");
 			AnsList.Add (s);
-			// A 0 marks the answer as unsolved; DoCompareStrings sets it to 1 and GetHint skips
-			// answers marked 1.
+			// A 0 marks the answer as unsolved; DoCompareStrings sets it to 1, and it and GetHint
+			// skip answers marked 1.
 			solvedList.Add (0);
 			data = data.Substring (data.IndexOf (",") + 1);
 			SubData (data);
@@ -168,7 +168,7 @@ public class StringComparison : MonoBehaviour {
 		for (int ansIndex = 0; ansIndex < AnsList.Count; ansIndex++) {
 			
 			//comparing the answers with the user string
-			if (ReadString.Equals (AnsList [ansIndex])) {
+			if (ReadString.Equals (AnsList [ansIndex]) && (int)solvedList[ansIndex] == 0) {
 
 				ansCompleted++;							// incrementing the answer counter
 				
@@ -184,8 +184,7 @@ public class StringComparison : MonoBehaviour {
 				
 				playSound.PlayWordOKSound (WordOkSound,transform.position);					// play the correct answer sound
 				
-				// The level counts as complete once the number of matches equals the number of
-				// answers.
+				// The level counts as complete once every answer has been matched.
 				if(ansCompleted == AnsList.Count)			// Condition for checking the level is completed or not.
 					StartCoroutine (LevelComplete(0.5f));	// Coroutine to delay the completion complete.
 				

@@ -76,6 +76,8 @@ public class JobTests
 		Assert.Contains ("LevelUnlocked=1", Game.Prefs ());
 		Game.Run ("call GameSettings.CloseHelp", "key Escape");
 		Assert.Equal ("HomeScene", Application.loadedLevelName);
+		Game.Run ("call GameHome.Settings", "call GameSettings.SelectGameLanguage", "call GameSettings.SubmitSelectedLanguage");
+		Assert.Equal (3, StringValues.Language);
 	}
 
 	[Fact]
@@ -170,6 +172,10 @@ public class JobTests
 		Assert.Contains ("LevelPackName \"Fish - 2\"", log);
 		Game.Run ("call GameCanvas.GoBack");
 		Assert.Equal ("SubLevelPack", Application.loadedLevelName);
+		Game.Start (null, "LevelUnlocked=18");
+		Game.Play (18);
+		Assert.DoesNotContain ("PlayClipAtPoint Win", Game.Run ("swipe 0,0 0,1", "swipe 1,1 1,0", "wait 0.5"));
+		Assert.Contains ("PlayClipAtPoint Win", Game.Run ("swipe 1,0 1,1", "wait 0.5"));
 	}
 
 	[Fact]
