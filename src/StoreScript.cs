@@ -17,11 +17,7 @@ public class StoreScript : MonoBehaviour {
 	private CanvasGroup RateUsCanvas;
 
 
-	/// <summary>
-	/// A field initializer runs when the component is created, before Awake calls LoadData, so
-	/// ShareImage builds it again with the score of the moment.
-	/// </summary>
-	private string message= "I have got "+StringValues.Score+" Points. Let's see if you could beat mine. ";
+	private string message;
 	private int fb_clicked;
 
 	public Texture2D texture;
