@@ -38,7 +38,7 @@ public class LevelInGridProperties : MonoBehaviour {
         string curr_sublevel =  tr[2].gameObject.GetComponent<Text>().text;
         // Converts a 1-based level inside the pack into a global 0-based index, for example "Level
         // 3" in a pack starting at 20 gives 22.
-        currentLevel = int.Parse(curr_sublevel.Substring(6)) + StageCounter-1; // added StageCounter-1 for caluculation the sublevel in a pack     - STEP 3
+        currentLevel = int.Parse(curr_sublevel.Substring(6)) + StageCounter-1; // added StageCounter-1 for caluculation the sublevel in a pack
 		
 		print (curr_sublevel + " int value " + currentLevel);
         Level++;

@@ -59,7 +59,7 @@ public class LvPackGridArrangement : MonoBehaviour {
     void Awake()
     {
         Debug.Log("sprite loaded length " + SubLevelSprite.Length);
-        checkIndex = LevelPackSelectScript.DatabaseStartIndex;     //  checkIndex value updated to a variable of the LevelPackSelecScript                     - STEP 2
+        checkIndex = LevelPackSelectScript.DatabaseStartIndex;     //  checkIndex value updated to a variable of the LevelPackSelecScript
         LvPackTitle.text = StringValues.CurretLevelPackTitle;
         // Must happen before the level buttons wake, so that LevelInGridProperties reloads the
         // start index of this pack.
@@ -71,7 +71,7 @@ public class LvPackGridArrangement : MonoBehaviour {
         {
             GameObject item = Instantiate(sublevelPrefab) as GameObject;
             StartCoroutine(creatSubLevel(item, i, checkIndex));  
-            checkIndex++;                                                                      //  checkIndex value is incremental every time it creates sublevel  - STEP 1
+            checkIndex++;                                                                      //  checkIndex value is incremental every time it creates sublevel
         }
 
         for (int i = 0; i < (20 - StringValues.LevelsInCurrentlevelPack); i++)
