@@ -65,8 +65,6 @@ public class StoreScript : MonoBehaviour {
 
          
 		print("share butten is clicked.....");
-        string tempMessage = "I have got " + StringValues.Score + " Points. Let's see if you could beat mine. ";
-		string shareURL = GameHome.amazon + Application.bundleIdentifier; 
 
 
 	}
