@@ -511,7 +511,6 @@ public class GameHome : MonoBehaviour {
 			// refers to it with a file URI.
 			byte[] bytes = texture.EncodeToPNG();
 			string path = Path.Combine(Application.persistentDataPath, DateTime.Now.ToString("yyyy-MM-dd-HHmmss")+ ".png");
-			File.WriteAllBytes(path, texture.EncodeToPNG());
 			File.WriteAllBytes( path, bytes);
 			AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
 			AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");

@@ -86,7 +86,6 @@ public class StoreScript : MonoBehaviour {
 			// The file name has one-second resolution, so two shares within the same second write
 			// to the same file.
 			string tempPath = System.IO.Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
-			System.IO.File.WriteAllBytes(tempPath, texture.EncodeToPNG());
 			System.IO.File.WriteAllBytes(tempPath, bytes);
 			AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
 			AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
