@@ -96,8 +96,6 @@ public class GameHome : MonoBehaviour {
 	void Awake(){
 
 		StringValues.LoadData ();
-		StringValues.LoadData ();
-		StringValues.LoadData ();
 
         // Text component assingment to set the details of the player
 		TotalHintRemain = GameObject.Find ("TotalHintRemain").GetComponent<Text> ();
