@@ -394,7 +394,7 @@ public class GameHome : MonoBehaviour {
     {
 
         leftApp = false;
-        Application.OpenURL("market://details?id=" + Application.bundleIdentifier);
+        Application.OpenURL(google + Application.bundleIdentifier);
         yield return new WaitForSeconds(0.5f);
 
         if (leftApp)

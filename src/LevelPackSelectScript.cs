@@ -122,7 +122,7 @@ public class LevelPackSelectScript : MonoBehaviour {
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            Application.LoadLevel(0);
+            Application.LoadLevel(loadBackScene);
         }
     }
 

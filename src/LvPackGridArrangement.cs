@@ -89,7 +89,7 @@ public class LvPackGridArrangement : MonoBehaviour {
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            Application.LoadLevel(2);
+            Application.LoadLevel(loadBackScene);
         }
     }
 
